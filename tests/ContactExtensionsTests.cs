@@ -1,5 +1,6 @@
 namespace Sitecore.ObdeFen.Demo.Extensions.Tests
 {
+  using System.Threading.Tasks;
   using Sitecore.XConnect;
   using Sitecore.XConnect.Collection.Model;
   using Sitecore.Xdb.MarketingAutomation.Core.Activity;
@@ -11,11 +12,11 @@ namespace Sitecore.ObdeFen.Demo.Extensions.Tests
     private readonly Contact contact = new Contact();
 
     [Fact]
-    public void PhoneNumberListFacet_FetchesTheContactOnlyWhenTheFacetIsMissing()
+    public async Task PhoneNumberListFacet_FetchesTheContactOnlyWhenTheFacetIsMissing()
     {
       var first = new PhoneNumberList(new PhoneNumber("44", "207"));
       services.Collection.SetFacet(contact, PhoneNumberList.DefaultFacetKey, first);
-      var loaded = services.Collection.GetContactAsync(contact, new ContactExpandOptions(PhoneNumberList.DefaultFacetKey)).Result;
+      var loaded = await services.Collection.GetContactAsync(contact, new ContactExpandOptions(PhoneNumberList.DefaultFacetKey));
       var changed = new PhoneNumberList(new PhoneNumber("1", "555"));
       services.Collection.SetFacet(contact, PhoneNumberList.DefaultFacetKey, changed);
 
