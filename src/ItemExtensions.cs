@@ -58,9 +58,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     {
       // The typed field getters below use the field conversion operators; a missing field gives a
       // null result rather than an exception.
-      var field = (MultilistField)item.Fields[fieldName];
-
-      return field;
+      return (MultilistField)item.Fields[fieldName];
     }
 
     /// <summary>
@@ -70,9 +68,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// <param name="fieldID">The field ID.</param>
     public static MultilistField GetMultilistField(this Item item, ID fieldID)
     {
-      var field = (MultilistField)item.Fields[fieldID];
-
-      return field;
+      return (MultilistField)item.Fields[fieldID];
     }
 
     /// <summary>
@@ -82,9 +78,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// <param name="fieldName">Name of the field.</param>
     public static LinkField GetLinkField(this Item item, string fieldName)
     {
-      var field = (LinkField)item.Fields[fieldName];
-
-      return field;
+      return (LinkField)item.Fields[fieldName];
     }
 
     /// <summary>
@@ -94,9 +88,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// <param name="fieldID">The field ID.</param>
     public static LinkField GetLinkField(this Item item, ID fieldID)
     {
-      var field = (LinkField)item.Fields[fieldID];
-
-      return field;
+      return (LinkField)item.Fields[fieldID];
     }
 
     /// <summary>
@@ -106,8 +98,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// <param name="fieldName">Name of the field.</param>
     public static TextField GetTextField(this Item item, string fieldName)
     {
-      var field = (TextField)item.Fields[fieldName];
-      return field;
+      return (TextField)item.Fields[fieldName];
     }
 
     /// <summary>
@@ -117,8 +108,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// <param name="fieldID">The field ID.</param>
     public static TextField GetTextField(this Item item, ID fieldID)
     {
-      var field = (TextField)item.Fields[fieldID];
-      return field;
+      return (TextField)item.Fields[fieldID];
     }
 
     /// <summary>
@@ -128,9 +118,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// <param name="fieldName">Name of the field.</param>
     public static ImageField GetImageField(this Item item, string fieldName)
     {
-      var field = (ImageField)item.Fields[fieldName];
-
-      return field;
+      return (ImageField)item.Fields[fieldName];
     }
 
     /// <summary>
@@ -140,9 +128,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// <param name="fieldID">The field ID.</param>
     public static ImageField GetImageField(this Item item, ID fieldID)
     {
-      var field = (ImageField)item.Fields[fieldID];
-
-      return field;
+      return (ImageField)item.Fields[fieldID];
     }
 
     /// <summary>
@@ -152,9 +138,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// <param name="fieldName">Name of the field.</param>
     public static CheckboxField GetCheckboxField(this Item item, string fieldName)
     {
-      var field = (CheckboxField)item.Fields[fieldName];
-
-      return field;
+      return (CheckboxField)item.Fields[fieldName];
     }
 
     /// <summary>
@@ -164,9 +148,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// <param name="fieldID">The field ID.</param>
     public static CheckboxField GetCheckboxField(this Item item, ID fieldID)
     {
-      var field = (CheckboxField)item.Fields[fieldID];
-
-      return field;
+      return (CheckboxField)item.Fields[fieldID];
     }
 
     /// <summary>
@@ -176,9 +158,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// <param name="fieldName">Name of the field.</param>
     public static ReferenceField GetReferenceField(this Item item, string fieldName)
     {
-      var field = (ReferenceField)item.Fields[fieldName];
-
-      return field;
+      return (ReferenceField)item.Fields[fieldName];
     }
 
     /// <summary>
@@ -188,9 +168,7 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// <param name="fieldID">The field ID.</param>
     public static ReferenceField GetReferenceField(this Item item, ID fieldID)
     {
-      var field = (ReferenceField)item.Fields[fieldID];
-
-      return field;
+      return (ReferenceField)item.Fields[fieldID];
     }
 
     /// <summary>
