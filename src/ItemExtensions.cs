@@ -175,15 +175,15 @@ namespace Sitecore.ObdeFen.Demo.Extensions
     /// Display names of the selected items joined by a pipe, e.g. two items "Red" and "Blue" give
     /// "Red|Blue"; no selections give an empty string.
     /// </summary>
-    public static string ToNameString(this MultilistField item)
+    public static string ToNameString(this MultilistField field)
     {
-      return string.Join("|", item.GetItems().Select(x => x.DisplayName).ToList());
+      return string.Join("|", field.GetItems().Select(x => x.DisplayName).ToList());
     }
 
-    public static string ToNameString(this LinkField item)
+    public static string ToNameString(this LinkField field)
     {
       // An empty or broken link gives an empty string instead of null.
-      return item.TargetItem != null ? item.TargetItem.DisplayName : string.Empty;
+      return field.TargetItem != null ? field.TargetItem.DisplayName : string.Empty;
     }
 
   }
