@@ -62,13 +62,13 @@ namespace Sitecore.ObdeFen.Demo.Extensions
         return str;
       }
 
-      var temp = new StringBuilder();
+      var result = new StringBuilder();
       var previousIndex = 0;
       var index = str.IndexOf(oldValue, comparison);
       while (index != -1)
       {
-        temp.Append(str.Substring(previousIndex, index - previousIndex));
-        temp.Append(newValue);
+        result.Append(str.Substring(previousIndex, index - previousIndex));
+        result.Append(newValue);
         // Searching resumes after the whole match, so replaced text is never searched again, e.g.
         // "aaa" with "aa" gives one replacement.
         index += oldValue.Length;
@@ -77,8 +77,8 @@ namespace Sitecore.ObdeFen.Demo.Extensions
         index = str.IndexOf(oldValue, index, comparison);
       }
       // Adds the text after the last match, or the whole string when nothing matched.
-      temp.Append(str.Substring(previousIndex));
-      return temp.ToString();
+      result.Append(str.Substring(previousIndex));
+      return result.ToString();
     }
   }
 }
